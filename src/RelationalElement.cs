@@ -272,11 +272,6 @@ namespace Kingdee.K3.Setup.UI
 
         void SetState(System.Nullable<bool> value)
         {
-            if (value != null && Type == RelationElementType.Feature && value.Value == lastChecked)
-            {
-                value = !lastChecked;
-            }
-
             _isChecked = value;
 
             if (value != null)
