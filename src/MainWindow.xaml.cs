@@ -265,6 +265,18 @@ namespace Kingdee.K3.Setup.UI
 		private void InitWebocmePage()
 		{
 			welcomepage.OnClick += new EventHandler<EventArgs>(welcomepage_OnClick);
+			welcomepage.CultureChanged += new SelectionChangedEventHandler(welcomepage_CultureChanged);
+		}
+
+		void welcomepage_CultureChanged(object sender, SelectionChangedEventArgs e)
+		{
+			// Rebinding the list in ChangeCulture clears the selection, then selects the session's own
+			// culture again; neither raises OnLanguageChanged, so the host's ChangeCulture can't loop.
+			if (e.AddedItems.Count == 0)
+				return;
+			var culture = new System.Globalization.CultureInfo(int.Parse(((ComboBoxItemTemplate)e.AddedItems[0]).Value));
+			if (culture.LCID != SetupSession.CurrentCulture.LCID)
+				EventHandlerHelper.Fire(OnLanguageChanged, this, new LanguageEventArgs(culture));
 		}
 		
 		public void InitializeWindow(bool BeInstalled)
@@ -436,6 +448,7 @@ namespace Kingdee.K3.Setup.UI
             if (this.welcomepage != null)
                 ((IChangeCulture)this.welcomepage).ChangeCulture(culture);
             this.navSettings.ChangeCulture(culture);
+            this.navBar.ChangeCulture(culture);
             // Setting DataContext to null and back makes the bar rebind; assigning the same object
             // again raises no change, so the localized texts would not refresh.
             this.navBar.DataContext = null;

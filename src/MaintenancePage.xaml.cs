@@ -60,6 +60,10 @@ namespace Kingdee.K3.Setup.UI
             tbRemoveTitle.Text = Strings.MaintenancePage_RemoveTitle;
             tbUpdateDesc.Text = Strings.MaintenancePage_UpdateDescription;
             tbUpdateTitle.Text = Strings.MaintenancePage_UpdateTitle;
+            tbModifyDesc.Text = Strings.MaintenancePage_ModifyDescription;
+            tbModifyTitle.Text = Strings.MaintenancePage_ModifyTitle;
+            tbRepairDesc.Text = Strings.MaintenancePage_ReqairDescription;
+            tbRepairTitle.Text = Strings.MaintenancePage_ReqairTitle;
         }
 
         private void bt_Update_Click(object sender, RoutedEventArgs e)

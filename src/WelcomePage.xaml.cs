@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -28,6 +29,8 @@ namespace Kingdee.K3.Setup.UI
 
         private void BindLanguageList()
         {
+            CB_Lanuage.ItemsSource = new[] { "2052", "1028", "1033" }.Select(id => new ComboBoxItemTemplate(GetCultrueName(id), id)).ToList();
+            CB_Lanuage.SelectedValue = CultureInfo.CurrentUICulture.LCID.ToString();
         }
 
         private void kingdee_ImageFailed(object sender, ExceptionRoutedEventArgs e)
