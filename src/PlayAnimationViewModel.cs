@@ -127,7 +127,7 @@ namespace Kingdee.K3.Setup.UI
                 throw new ArgumentException("没有初始化 VisualTransition！VisualStateGroup! FrameworkElement ! 请先执行 InitStateVisual 方法");
 
             ss.VsGroup.Transitions.Clear();
-            int index = imageIndex % 2;
+            int index = preImgPath;
 
             VisualStateManager.GoToElementState(ss.ControlElement, ss.States[index], true);
         }
