@@ -8,7 +8,7 @@ namespace Kingdee.K3.Setup.Fx
     public class NavButton : INotifyPropertyChanged
     {
         private bool visible;
-        private bool enable;
+        private bool enable = true;
         private string text;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -31,10 +31,10 @@ namespace Kingdee.K3.Setup.Fx
             set { text = value; Notify("Text"); }
         }
 
-        internal void Show(bool show)
+        internal void Show()
         {
-            Visible = show;
-            Enable = show;
+            Visible = true;
+            Enable = true;
         }
 
         private void Notify(string name)
@@ -53,8 +53,8 @@ namespace Kingdee.K3.Setup.Fx
             Cancel = new NavButton();
             Complete = new NavButton();
             Setup = new NavButton();
-            Setup.Show(true);
-            Cancel.Show(true);
+            Setup.Show();
+            Cancel.Show();
             ChangeCulture(CultureInfo.CurrentUICulture);
         }
 
@@ -72,9 +72,9 @@ namespace Kingdee.K3.Setup.Fx
 
         public void GoNomalState()
         {
-            Previous.Show(true);
-            Next.Show(true);
-            Cancel.Show(true);
+            Previous.Show();
+            Next.Show();
+            Cancel.Show();
             Complete.Visible = false;
             Setup.Visible = false;
         }
