@@ -611,6 +611,7 @@ namespace Kingdee.K3.Setup.UI
             _isChecked = ischecked;
             _title = title;
             _description = description;
+            this.type = type;
         }
 
         public RelationalElement()

@@ -106,9 +106,9 @@ namespace Kingdee.K3.Setup.UI.Controls
             switch (button)
             {
                 case System.Windows.Forms.MessageBoxButtons.AbortRetryIgnore:
+                    yield return System.Windows.Forms.DialogResult.Abort;
                     yield return System.Windows.Forms.DialogResult.Retry;
                     yield return System.Windows.Forms.DialogResult.Ignore;
-                    yield return System.Windows.Forms.DialogResult.Abort;
                     break;
                 case System.Windows.Forms.MessageBoxButtons.OK:
                     yield return System.Windows.Forms.DialogResult.OK;
