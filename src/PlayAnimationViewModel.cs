@@ -54,7 +54,7 @@ namespace Kingdee.K3.Setup.UI
             catch { }
         }
 
-        private int preImgPath = -1;
+        private int shownImageSlot = -1;
         // 初始化状态
         private void InitialState()
         {
@@ -67,7 +67,7 @@ namespace Kingdee.K3.Setup.UI
             ss.ResouceTextBlock[0].Text = imgDescription;
 
             // 当前显示的图片标志：：0
-            preImgPath = 0;
+            shownImageSlot = 0;
 
             TransitionState(true);
 
@@ -104,19 +104,19 @@ namespace Kingdee.K3.Setup.UI
         /// </summary>
         private void ImageRender()
         {
-            if (preImgPath == 0)
+            if (shownImageSlot == 0)
             {
                 ss.ResouceImages[1].Source = CreateImage(imgPath);
                 ss.ResouceTextBlock[1].Text = imgDescription;
 
-                preImgPath = 1;
+                shownImageSlot = 1;
             }
-            else if (preImgPath == 1)
+            else if (shownImageSlot == 1)
             {
                 ss.ResouceImages[0].Source = CreateImage(imgPath);
                 ss.ResouceTextBlock[0].Text = imgDescription;
 
-                preImgPath = 0;
+                shownImageSlot = 0;
             }
         }
 
@@ -127,9 +127,8 @@ namespace Kingdee.K3.Setup.UI
                 throw new ArgumentException("没有初始化 VisualTransition！VisualStateGroup! FrameworkElement ! 请先执行 InitStateVisual 方法");
 
             ss.VsGroup.Transitions.Clear();
-            int index = preImgPath;
 
-            VisualStateManager.GoToElementState(ss.ControlElement, ss.States[index], true);
+            VisualStateManager.GoToElementState(ss.ControlElement, ss.States[shownImageSlot], true);
         }
 
         /// <summary>
