@@ -262,7 +262,7 @@ namespace Kingdee.K3.Setup.UI
 			return _mainteancePage;
 		}
 
-		private void InitWebocmePage()
+		private void InitWelcomePage()
 		{
 			welcomepage.OnClick += new EventHandler<EventArgs>(welcomepage_OnClick);
 			welcomepage.CultureChanged += new SelectionChangedEventHandler(welcomepage_CultureChanged);
@@ -352,7 +352,7 @@ namespace Kingdee.K3.Setup.UI
 			else
 			{
 				Title = Strings.MainWin_Title_Install;
-				this.InitWebocmePage();
+				this.InitWelcomePage();
 
 				// On a new install, clicking the logo border opens the release notes file.
 				this.ClickOnce.MouseLeftButtonDown += new MouseButtonEventHandler(border_Welcome_MouseLeftButtonDown);
